@@ -1,0 +1,789 @@
+using System;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
+
+#nullable disable
+
+namespace ApiEndpoints.Migrations
+{
+    [DbContext(typeof(Data.DataContext))]
+    [Migration("20230529145337_Initial")]
+    public class Initial : Migration
+    {
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.CreateTable(
+                name: "MachineNameMaps",
+                columns: table => new
+                {
+                    Id = table.Column<int>(type: "INTEGER", nullable: false)
+                        .Annotation("Sqlite:Autoincrement", true),
+                    OriginalName = table.Column<string>(type: "TEXT", nullable: true),
+                    NewMachineName = table.Column<string>(type: "TEXT", nullable: true)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_MachineNameMaps", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "MonitoringDatas",
+                columns: table => new
+                {
+                    Id = table.Column<int>(type: "INTEGER", nullable: false),
+                    Timestamp = table.Column<long>(type: "INTEGER", nullable: false),
+                    Machine_Id = table.Column<int>(type: "INTEGER", nullable: true),
+                    Machine_Name = table.Column<string>(type: "TEXT", nullable: true),
+                    Machine_MachineStatus = table.Column<int>(type: "INTEGER", nullable: true),
+                    Machine_Cpu = table.Column<float>(type: "REAL", nullable: true),
+                    Machine_Memory = table.Column<long>(type: "INTEGER", nullable: true),
+                    Machine_VideoMediasQueue = table.Column<long>(type: "INTEGER", nullable: true),
+                    Granularity = table.Column<int>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_MonitoringDatas", x => x.Id);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "Network",
+                columns: table => new
+                {
+                    Id = table.Column<int>(type: "INTEGER", nullable: false)
+                        .Annotation("Sqlite:Autoincrement", true),
+                    Name = table.Column<string>(type: "TEXT", nullable: false),
+                    BytesReceived = table.Column<long>(type: "INTEGER", nullable: true),
+                    BytesSent = table.Column<long>(type: "INTEGER", nullable: true),
+                    MonitoringDataId = table.Column<int>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_Network", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_Network_MonitoringDatas_MonitoringDataId",
+                        column: x => x.MonitoringDataId,
+                        principalTable: "MonitoringDatas",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "ServiceInfo",
+                columns: table => new
+                {
+                    Id = table.Column<int>(type: "INTEGER", nullable: false)
+                        .Annotation("Sqlite:Autoincrement", true),
+                    ServiceName = table.Column<string>(type: "TEXT", nullable: false),
+                    Status = table.Column<string>(type: "TEXT", nullable: false),
+                    StartTime = table.Column<DateTimeOffset>(type: "TEXT", nullable: true),
+                    MonitoringDataId = table.Column<int>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_ServiceInfo", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_ServiceInfo_MonitoringDatas_MonitoringDataId",
+                        column: x => x.MonitoringDataId,
+                        principalTable: "MonitoringDatas",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "Source",
+                columns: table => new
+                {
+                    Id = table.Column<int>(type: "INTEGER", nullable: false),
+                    Path = table.Column<string>(type: "TEXT", nullable: false),
+                    FilesStats_Id = table.Column<int>(type: "INTEGER", nullable: true),
+                    FilesStats_Archived_Id = table.Column<int>(type: "INTEGER", nullable: true),
+                    FilesStats_Archived_Count = table.Column<long>(type: "INTEGER", nullable: true),
+                    FilesStats_Archived_Size = table.Column<long>(type: "INTEGER", nullable: true),
+                    FilesStats_Failed_Id = table.Column<int>(type: "INTEGER", nullable: true),
+                    FilesStats_Failed_Count = table.Column<long>(type: "INTEGER", nullable: true),
+                    FilesStats_Failed_Size = table.Column<long>(type: "INTEGER", nullable: true),
+                    FilesStats_Ignored_Id = table.Column<int>(type: "INTEGER", nullable: true),
+                    FilesStats_Ignored_Count = table.Column<long>(type: "INTEGER", nullable: true),
+                    FilesStats_Ignored_Size = table.Column<long>(type: "INTEGER", nullable: true),
+                    FilesStats_Modified_Id = table.Column<int>(type: "INTEGER", nullable: true),
+                    FilesStats_Modified_Count = table.Column<long>(type: "INTEGER", nullable: true),
+                    FilesStats_Modified_Size = table.Column<long>(type: "INTEGER", nullable: true),
+                    FilesStats_Pending_Id = table.Column<int>(type: "INTEGER", nullable: true),
+                    FilesStats_Pending_Count = table.Column<long>(type: "INTEGER", nullable: true),
+                    FilesStats_Pending_Size = table.Column<long>(type: "INTEGER", nullable: true),
+                    FilesStats_Reclaimed_Id = table.Column<int>(type: "INTEGER", nullable: true),
+                    FilesStats_Reclaimed_Count = table.Column<long>(type: "INTEGER", nullable: true),
+                    FilesStats_Reclaimed_Size = table.Column<long>(type: "INTEGER", nullable: true),
+                    FilesStats_Replicated_Id = table.Column<int>(type: "INTEGER", nullable: true),
+                    FilesStats_Replicated_Count = table.Column<long>(type: "INTEGER", nullable: true),
+                    FilesStats_Replicated_Size = table.Column<long>(type: "INTEGER", nullable: true),
+                    FilesStats_Unprocessed_Id = table.Column<int>(type: "INTEGER", nullable: true),
+                    FilesStats_Unprocessed_Count = table.Column<long>(type: "INTEGER", nullable: true),
+                    FilesStats_Unprocessed_Size = table.Column<long>(type: "INTEGER", nullable: true),
+                    AvgDownloadBytesPerSec = table.Column<long>(type: "INTEGER", nullable: true),
+                    AvgUploadBytesPerSec = table.Column<long>(type: "INTEGER", nullable: true),
+                    PendingNotifications = table.Column<long>(type: "INTEGER", nullable: true),
+                    MonitoringDataId = table.Column<int>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_Source", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_Source_MonitoringDatas_MonitoringDataId",
+                        column: x => x.MonitoringDataId,
+                        principalTable: "MonitoringDatas",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "Volume",
+                columns: table => new
+                {
+                    Id = table.Column<int>(type: "INTEGER", nullable: false)
+                        .Annotation("Sqlite:Autoincrement", true),
+                    DriveLetter = table.Column<string>(type: "TEXT", nullable: false),
+                    Capacity = table.Column<long>(type: "INTEGER", nullable: true),
+                    FreeSpace = table.Column<long>(type: "INTEGER", nullable: true),
+                    DiskRead = table.Column<long>(type: "INTEGER", nullable: true),
+                    DiskWrite = table.Column<long>(type: "INTEGER", nullable: true),
+                    MonitoringDataId = table.Column<int>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_Volume", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_Volume_MonitoringDatas_MonitoringDataId",
+                        column: x => x.MonitoringDataId,
+                        principalTable: "MonitoringDatas",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                });
+
+            migrationBuilder.CreateTable(
+                name: "TargetInfo",
+                columns: table => new
+                {
+                    Id = table.Column<int>(type: "INTEGER", nullable: false)
+                        .Annotation("Sqlite:Autoincrement", true),
+                    DestId = table.Column<int>(type: "INTEGER", nullable: false),
+                    Type = table.Column<string>(type: "TEXT", nullable: false),
+                    Container = table.Column<string>(type: "TEXT", nullable: false),
+                    Bucket = table.Column<string>(type: "TEXT", nullable: false),
+                    AccessTier = table.Column<string>(type: "TEXT", nullable: false),
+                    SourceId = table.Column<int>(type: "INTEGER", nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_TargetInfo", x => x.Id);
+                    table.ForeignKey(
+                        name: "FK_TargetInfo_Source_SourceId",
+                        column: x => x.SourceId,
+                        principalTable: "Source",
+                        principalColumn: "Id",
+                        onDelete: ReferentialAction.Cascade);
+                });
+
+            migrationBuilder.CreateIndex(
+                name: "IX_MonitoringDatas_Granularity",
+                table: "MonitoringDatas",
+                column: "Granularity");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_MonitoringDatas_Timestamp",
+                table: "MonitoringDatas",
+                column: "Timestamp");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Network_MonitoringDataId",
+                table: "Network",
+                column: "MonitoringDataId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_ServiceInfo_MonitoringDataId",
+                table: "ServiceInfo",
+                column: "MonitoringDataId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Source_MonitoringDataId",
+                table: "Source",
+                column: "MonitoringDataId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_TargetInfo_SourceId",
+                table: "TargetInfo",
+                column: "SourceId");
+
+            migrationBuilder.CreateIndex(
+                name: "IX_Volume_MonitoringDataId",
+                table: "Volume",
+                column: "MonitoringDataId");
+        }
+
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropTable(
+                name: "MachineNameMaps");
+
+            migrationBuilder.DropTable(
+                name: "Network");
+
+            migrationBuilder.DropTable(
+                name: "ServiceInfo");
+
+            migrationBuilder.DropTable(
+                name: "TargetInfo");
+
+            migrationBuilder.DropTable(
+                name: "Volume");
+
+            migrationBuilder.DropTable(
+                name: "Source");
+
+            migrationBuilder.DropTable(
+                name: "MonitoringDatas");
+        }
+
+        protected override void BuildTargetModel(ModelBuilder modelBuilder)
+        {
+#pragma warning disable 612, 618
+            modelBuilder
+                .HasAnnotation("ProductVersion", "7.0.4");
+
+            modelBuilder.Entity("Common.Entities.MachineNameMap", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("INTEGER");
+
+                    b.Property<string>("NewMachineName")
+                        .HasColumnType("TEXT");
+
+                    b.Property<string>("OriginalName")
+                        .HasColumnType("TEXT");
+
+                    b.HasKey("Id");
+
+                    b.ToTable("MachineNameMaps");
+                });
+
+            modelBuilder.Entity("Common.Entities.MonitoringData", b =>
+                {
+                    b.Property<int>("Id")
+                        .ValueGeneratedOnAdd()
+                        .HasColumnType("INTEGER");
+
+                    b.Property<int>("Granularity")
+                        .HasColumnType("INTEGER")
+                        .HasAnnotation("Relational:JsonPropertyName", "granularity");
+
+                    b.Property<long>("Timestamp")
+                        .HasColumnType("INTEGER")
+                        .HasAnnotation("Relational:JsonPropertyName", "timestamp");
+
+                    b.HasKey("Id");
+
+                    b.HasIndex("Granularity");
+
+                    b.HasIndex("Timestamp");
+
+                    b.ToTable("MonitoringDatas");
+                });
+
+            modelBuilder.Entity("Common.Entities.MonitoringData", b =>
+                {
+                    b.OwnsOne("Common.Entities.Machine", "Machine", b1 =>
+                        {
+                            b1.Property<int>("MonitoringDataId")
+                                .HasColumnType("INTEGER");
+
+                            b1.Property<float?>("Cpu")
+                                .HasColumnType("REAL")
+                                .HasAnnotation("Relational:JsonPropertyName", "cpu");
+
+                            b1.Property<int>("Id")
+                                .HasColumnType("INTEGER");
+
+                            b1.Property<int>("MachineStatus")
+                                .HasColumnType("INTEGER")
+                                .HasAnnotation("Relational:JsonPropertyName", "machine-status");
+
+                            b1.Property<long?>("Memory")
+                                .HasColumnType("INTEGER")
+                                .HasAnnotation("Relational:JsonPropertyName", "memory");
+
+                            b1.Property<string>("Name")
+                                .IsRequired()
+                                .HasColumnType("TEXT")
+                                .HasAnnotation("Relational:JsonPropertyName", "name");
+
+                            b1.Property<long?>("VideoMediasQueue")
+                                .HasColumnType("INTEGER")
+                                .HasAnnotation("Relational:JsonPropertyName", "video-medias-queue");
+
+                            b1.HasKey("MonitoringDataId");
+
+                            b1.ToTable("MonitoringDatas");
+
+                            b1.HasAnnotation("Relational:JsonPropertyName", "machine");
+
+                            b1.WithOwner()
+                                .HasForeignKey("MonitoringDataId");
+                        });
+
+                    b.OwnsMany("Common.Entities.Network", "Network", b1 =>
+                        {
+                            b1.Property<int>("Id")
+                                .ValueGeneratedOnAdd()
+                                .HasColumnType("INTEGER");
+
+                            b1.Property<long?>("BytesReceived")
+                                .HasColumnType("INTEGER")
+                                .HasAnnotation("Relational:JsonPropertyName", "bytes-received");
+
+                            b1.Property<long?>("BytesSent")
+                                .HasColumnType("INTEGER")
+                                .HasAnnotation("Relational:JsonPropertyName", "bytes-sent");
+
+                            b1.Property<int>("MonitoringDataId")
+                                .HasColumnType("INTEGER");
+
+                            b1.Property<string>("Name")
+                                .IsRequired()
+                                .HasColumnType("TEXT")
+                                .HasAnnotation("Relational:JsonPropertyName", "network-name");
+
+                            b1.HasKey("Id");
+
+                            b1.HasIndex("MonitoringDataId");
+
+                            b1.ToTable("Network");
+
+                            b1.HasAnnotation("Relational:JsonPropertyName", "networks");
+
+                            b1.WithOwner()
+                                .HasForeignKey("MonitoringDataId");
+                        });
+
+                    b.OwnsMany("Common.Entities.ServiceInfo", "Services", b1 =>
+                        {
+                            b1.Property<int>("Id")
+                                .ValueGeneratedOnAdd()
+                                .HasColumnType("INTEGER");
+
+                            b1.Property<int>("MonitoringDataId")
+                                .HasColumnType("INTEGER");
+
+                            b1.Property<string>("ServiceName")
+                                .IsRequired()
+                                .HasColumnType("TEXT")
+                                .HasAnnotation("Relational:JsonPropertyName", "service-name");
+
+                            b1.Property<DateTimeOffset?>("StartTime")
+                                .HasColumnType("TEXT")
+                                .HasAnnotation("Relational:JsonPropertyName", "start-time");
+
+                            b1.Property<string>("Status")
+                                .IsRequired()
+                                .HasColumnType("TEXT")
+                                .HasAnnotation("Relational:JsonPropertyName", "status");
+
+                            b1.HasKey("Id");
+
+                            b1.HasIndex("MonitoringDataId");
+
+                            b1.ToTable("ServiceInfo");
+
+                            b1.HasAnnotation("Relational:JsonPropertyName", "services");
+
+                            b1.WithOwner()
+                                .HasForeignKey("MonitoringDataId");
+                        });
+
+                    b.OwnsMany("Common.Entities.Source", "Sources", b1 =>
+                        {
+                            b1.Property<int>("Id")
+                                .ValueGeneratedOnAdd()
+                                .HasColumnType("INTEGER");
+
+                            b1.Property<long?>("AvgDownloadBytesPerSec")
+                                .HasColumnType("INTEGER")
+                                .HasAnnotation("Relational:JsonPropertyName", "avg-download-bytes");
+
+                            b1.Property<long?>("AvgUploadBytesPerSec")
+                                .HasColumnType("INTEGER")
+                                .HasAnnotation("Relational:JsonPropertyName", "avg-upload-bytes");
+
+                            b1.Property<int>("MonitoringDataId")
+                                .HasColumnType("INTEGER");
+
+                            b1.Property<string>("Path")
+                                .IsRequired()
+                                .HasColumnType("TEXT")
+                                .HasAnnotation("Relational:JsonPropertyName", "path");
+
+                            b1.Property<long?>("PendingNotifications")
+                                .HasColumnType("INTEGER")
+                                .HasAnnotation("Relational:JsonPropertyName", "pending-notifications");
+
+                            b1.HasKey("Id");
+
+                            b1.HasIndex("MonitoringDataId");
+
+                            b1.ToTable("Source");
+
+                            b1.HasAnnotation("Relational:JsonPropertyName", "sources");
+
+                            b1.WithOwner()
+                                .HasForeignKey("MonitoringDataId");
+
+                            b1.OwnsOne("Common.Entities.FilesStats", "FilesStats", b2 =>
+                                {
+                                    b2.Property<int>("SourceId")
+                                        .HasColumnType("INTEGER");
+
+                                    b2.Property<int>("Id")
+                                        .HasColumnType("INTEGER");
+
+                                    b2.HasKey("SourceId");
+
+                                    b2.ToTable("Source");
+
+                                    b2.HasAnnotation("Relational:JsonPropertyName", "files-stats");
+
+                                    b2.WithOwner()
+                                        .HasForeignKey("SourceId");
+
+                                    b2.OwnsOne("Common.Entities.Stats", "Archived", b3 =>
+                                        {
+                                            b3.Property<int>("FilesStatsSourceId")
+                                                .HasColumnType("INTEGER");
+
+                                            b3.Property<long?>("Count")
+                                                .HasColumnType("INTEGER")
+                                                .HasAnnotation("Relational:JsonPropertyName", "count");
+
+                                            b3.Property<int>("Id")
+                                                .HasColumnType("INTEGER");
+
+                                            b3.Property<long?>("Size")
+                                                .HasColumnType("INTEGER")
+                                                .HasAnnotation("Relational:JsonPropertyName", "size");
+
+                                            b3.HasKey("FilesStatsSourceId");
+
+                                            b3.ToTable("Source");
+
+                                            b3.HasAnnotation("Relational:JsonPropertyName", "archived");
+
+                                            b3.WithOwner()
+                                                .HasForeignKey("FilesStatsSourceId");
+                                        });
+
+                                    b2.OwnsOne("Common.Entities.Stats", "Failed", b3 =>
+                                        {
+                                            b3.Property<int>("FilesStatsSourceId")
+                                                .HasColumnType("INTEGER");
+
+                                            b3.Property<long?>("Count")
+                                                .HasColumnType("INTEGER")
+                                                .HasAnnotation("Relational:JsonPropertyName", "count");
+
+                                            b3.Property<int>("Id")
+                                                .HasColumnType("INTEGER");
+
+                                            b3.Property<long?>("Size")
+                                                .HasColumnType("INTEGER")
+                                                .HasAnnotation("Relational:JsonPropertyName", "size");
+
+                                            b3.HasKey("FilesStatsSourceId");
+
+                                            b3.ToTable("Source");
+
+                                            b3.HasAnnotation("Relational:JsonPropertyName", "failed");
+
+                                            b3.WithOwner()
+                                                .HasForeignKey("FilesStatsSourceId");
+                                        });
+
+                                    b2.OwnsOne("Common.Entities.Stats", "Ignored", b3 =>
+                                        {
+                                            b3.Property<int>("FilesStatsSourceId")
+                                                .HasColumnType("INTEGER");
+
+                                            b3.Property<long?>("Count")
+                                                .HasColumnType("INTEGER")
+                                                .HasAnnotation("Relational:JsonPropertyName", "count");
+
+                                            b3.Property<int>("Id")
+                                                .HasColumnType("INTEGER");
+
+                                            b3.Property<long?>("Size")
+                                                .HasColumnType("INTEGER")
+                                                .HasAnnotation("Relational:JsonPropertyName", "size");
+
+                                            b3.HasKey("FilesStatsSourceId");
+
+                                            b3.ToTable("Source");
+
+                                            b3.HasAnnotation("Relational:JsonPropertyName", "ignored");
+
+                                            b3.WithOwner()
+                                                .HasForeignKey("FilesStatsSourceId");
+                                        });
+
+                                    b2.OwnsOne("Common.Entities.Stats", "Modified", b3 =>
+                                        {
+                                            b3.Property<int>("FilesStatsSourceId")
+                                                .HasColumnType("INTEGER");
+
+                                            b3.Property<long?>("Count")
+                                                .HasColumnType("INTEGER")
+                                                .HasAnnotation("Relational:JsonPropertyName", "count");
+
+                                            b3.Property<int>("Id")
+                                                .HasColumnType("INTEGER");
+
+                                            b3.Property<long?>("Size")
+                                                .HasColumnType("INTEGER")
+                                                .HasAnnotation("Relational:JsonPropertyName", "size");
+
+                                            b3.HasKey("FilesStatsSourceId");
+
+                                            b3.ToTable("Source");
+
+                                            b3.HasAnnotation("Relational:JsonPropertyName", "modified");
+
+                                            b3.WithOwner()
+                                                .HasForeignKey("FilesStatsSourceId");
+                                        });
+
+                                    b2.OwnsOne("Common.Entities.Stats", "Pending", b3 =>
+                                        {
+                                            b3.Property<int>("FilesStatsSourceId")
+                                                .HasColumnType("INTEGER");
+
+                                            b3.Property<long?>("Count")
+                                                .HasColumnType("INTEGER")
+                                                .HasAnnotation("Relational:JsonPropertyName", "count");
+
+                                            b3.Property<int>("Id")
+                                                .HasColumnType("INTEGER");
+
+                                            b3.Property<long?>("Size")
+                                                .HasColumnType("INTEGER")
+                                                .HasAnnotation("Relational:JsonPropertyName", "size");
+
+                                            b3.HasKey("FilesStatsSourceId");
+
+                                            b3.ToTable("Source");
+
+                                            b3.HasAnnotation("Relational:JsonPropertyName", "pending");
+
+                                            b3.WithOwner()
+                                                .HasForeignKey("FilesStatsSourceId");
+                                        });
+
+                                    b2.OwnsOne("Common.Entities.Stats", "Reclaimed", b3 =>
+                                        {
+                                            b3.Property<int>("FilesStatsSourceId")
+                                                .HasColumnType("INTEGER");
+
+                                            b3.Property<long?>("Count")
+                                                .HasColumnType("INTEGER")
+                                                .HasAnnotation("Relational:JsonPropertyName", "count");
+
+                                            b3.Property<int>("Id")
+                                                .HasColumnType("INTEGER");
+
+                                            b3.Property<long?>("Size")
+                                                .HasColumnType("INTEGER")
+                                                .HasAnnotation("Relational:JsonPropertyName", "size");
+
+                                            b3.HasKey("FilesStatsSourceId");
+
+                                            b3.ToTable("Source");
+
+                                            b3.HasAnnotation("Relational:JsonPropertyName", "reclaimed");
+
+                                            b3.WithOwner()
+                                                .HasForeignKey("FilesStatsSourceId");
+                                        });
+
+                                    b2.OwnsOne("Common.Entities.Stats", "Replicated", b3 =>
+                                        {
+                                            b3.Property<int>("FilesStatsSourceId")
+                                                .HasColumnType("INTEGER");
+
+                                            b3.Property<long?>("Count")
+                                                .HasColumnType("INTEGER")
+                                                .HasAnnotation("Relational:JsonPropertyName", "count");
+
+                                            b3.Property<int>("Id")
+                                                .HasColumnType("INTEGER");
+
+                                            b3.Property<long?>("Size")
+                                                .HasColumnType("INTEGER")
+                                                .HasAnnotation("Relational:JsonPropertyName", "size");
+
+                                            b3.HasKey("FilesStatsSourceId");
+
+                                            b3.ToTable("Source");
+
+                                            b3.HasAnnotation("Relational:JsonPropertyName", "replicated");
+
+                                            b3.WithOwner()
+                                                .HasForeignKey("FilesStatsSourceId");
+                                        });
+
+                                    b2.OwnsOne("Common.Entities.Stats", "Unprocessed", b3 =>
+                                        {
+                                            b3.Property<int>("FilesStatsSourceId")
+                                                .HasColumnType("INTEGER");
+
+                                            b3.Property<long?>("Count")
+                                                .HasColumnType("INTEGER")
+                                                .HasAnnotation("Relational:JsonPropertyName", "count");
+
+                                            b3.Property<int>("Id")
+                                                .HasColumnType("INTEGER");
+
+                                            b3.Property<long?>("Size")
+                                                .HasColumnType("INTEGER")
+                                                .HasAnnotation("Relational:JsonPropertyName", "size");
+
+                                            b3.HasKey("FilesStatsSourceId");
+
+                                            b3.ToTable("Source");
+
+                                            b3.HasAnnotation("Relational:JsonPropertyName", "unprocessed");
+
+                                            b3.WithOwner()
+                                                .HasForeignKey("FilesStatsSourceId");
+                                        });
+
+                                    b2.Navigation("Archived");
+
+                                    b2.Navigation("Failed");
+
+                                    b2.Navigation("Ignored");
+
+                                    b2.Navigation("Modified");
+
+                                    b2.Navigation("Pending");
+
+                                    b2.Navigation("Reclaimed");
+
+                                    b2.Navigation("Replicated");
+
+                                    b2.Navigation("Unprocessed");
+                                });
+
+                            b1.OwnsMany("Common.Entities.TargetInfo", "TargetInfos", b2 =>
+                                {
+                                    b2.Property<int>("Id")
+                                        .ValueGeneratedOnAdd()
+                                        .HasColumnType("INTEGER");
+
+                                    b2.Property<string>("AccessTier")
+                                        .IsRequired()
+                                        .HasColumnType("TEXT")
+                                        .HasAnnotation("Relational:JsonPropertyName", "access-tier");
+
+                                    b2.Property<string>("Bucket")
+                                        .IsRequired()
+                                        .HasColumnType("TEXT")
+                                        .HasAnnotation("Relational:JsonPropertyName", "bucket");
+
+                                    b2.Property<string>("Container")
+                                        .IsRequired()
+                                        .HasColumnType("TEXT")
+                                        .HasAnnotation("Relational:JsonPropertyName", "container");
+
+                                    b2.Property<int>("DestId")
+                                        .HasColumnType("INTEGER")
+                                        .HasAnnotation("Relational:JsonPropertyName", "dest-id");
+
+                                    b2.Property<int>("SourceId")
+                                        .HasColumnType("INTEGER");
+
+                                    b2.Property<string>("Type")
+                                        .IsRequired()
+                                        .HasColumnType("TEXT")
+                                        .HasAnnotation("Relational:JsonPropertyName", "type");
+
+                                    b2.HasKey("Id");
+
+                                    b2.HasIndex("SourceId");
+
+                                    b2.ToTable("TargetInfo");
+
+                                    b2.HasAnnotation("Relational:JsonPropertyName", "target-infos");
+
+                                    b2.WithOwner()
+                                        .HasForeignKey("SourceId");
+                                });
+
+                            b1.Navigation("FilesStats");
+
+                            b1.Navigation("TargetInfos");
+                        });
+
+                    b.OwnsMany("Common.Entities.Volume", "Volumes", b1 =>
+                        {
+                            b1.Property<int>("Id")
+                                .ValueGeneratedOnAdd()
+                                .HasColumnType("INTEGER");
+
+                            b1.Property<long?>("Capacity")
+                                .HasColumnType("INTEGER")
+                                .HasAnnotation("Relational:JsonPropertyName", "capacity-bytes");
+
+                            b1.Property<long?>("DiskRead")
+                                .HasColumnType("INTEGER")
+                                .HasAnnotation("Relational:JsonPropertyName", "disk-read-bytes");
+
+                            b1.Property<long?>("DiskWrite")
+                                .HasColumnType("INTEGER")
+                                .HasAnnotation("Relational:JsonPropertyName", "disk-write-bytes");
+
+                            b1.Property<string>("DriveLetter")
+                                .IsRequired()
+                                .HasColumnType("TEXT")
+                                .HasAnnotation("Relational:JsonPropertyName", "drive-letter");
+
+                            b1.Property<long?>("FreeSpace")
+                                .HasColumnType("INTEGER")
+                                .HasAnnotation("Relational:JsonPropertyName", "free-space-bytes");
+
+                            b1.Property<int>("MonitoringDataId")
+                                .HasColumnType("INTEGER");
+
+                            b1.HasKey("Id");
+
+                            b1.HasIndex("MonitoringDataId");
+
+                            b1.ToTable("Volume");
+
+                            b1.HasAnnotation("Relational:JsonPropertyName", "volumes");
+
+                            b1.WithOwner()
+                                .HasForeignKey("MonitoringDataId");
+                        });
+
+                    b.Navigation("Machine");
+
+                    b.Navigation("Network");
+
+                    b.Navigation("Services");
+
+                    b.Navigation("Sources");
+
+                    b.Navigation("Volumes");
+                });
+#pragma warning restore 612, 618
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using Common.Entities;
+
+namespace ApiEndpoints.Services.Contracts;
+
+public interface IStatusService
+{
+    Task SetMachineStatus(MonitoringData monitoringData, MachineThresholds task, CancellationToken cancellationToken);
+}
