@@ -1,0 +1,7 @@
+namespace Common.Entities;
+
+public enum MachineStatus
+{
+    New,
+    Alert
+}

@@ -1,0 +1,23 @@
+using ApiEndpoints.Data;
+using ApiEndpoints.Extensions;
+using ApiEndpoints.Helpers;
+using ApiEndpoints.Hubs;
+using Microsoft.EntityFrameworkCore;
+
+DbHelper.EnsureDbInCorrectLocation();
+
+var builder = WebApplication.CreateBuilder(args);
+
+builder.Services.ConfigureDatabase();
+builder.Services.AddSignalR();
+
+var app = builder.Build();
+
+using (var scope = app.Services.CreateScope())
+{
+    scope.ServiceProvider.GetRequiredService<DataContext>().Database.Migrate();
+}
+
+app.MapHub<DataHub>("/dataHub");
+
+app.Run();
