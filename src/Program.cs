@@ -2,6 +2,8 @@ using ApiEndpoints.Data;
 using ApiEndpoints.Extensions;
 using ApiEndpoints.Helpers;
 using ApiEndpoints.Hubs;
+using ApiEndpoints.Services;
+using ApiEndpoints.Services.Contracts;
 using Microsoft.EntityFrameworkCore;
 
 DbHelper.EnsureDbInCorrectLocation();
@@ -10,6 +12,7 @@ var builder = WebApplication.CreateBuilder(args);
 
 builder.Services.ConfigureDatabase();
 builder.Services.AddSignalR();
+builder.Services.AddSingleton<IUserSettingsService, UserSettingsService>();
 
 var app = builder.Build();
 
