@@ -13,6 +13,9 @@ var builder = WebApplication.CreateBuilder(args);
 builder.Services.ConfigureDatabase();
 builder.Services.AddSignalR();
 builder.Services.AddSingleton<IUserSettingsService, UserSettingsService>();
+builder.Services.AddSingleton<ISharedDataService, SharedDataService>();
+builder.Services.AddSingleton<IVolumeEstimationService, VolumeEstimationService>();
+builder.Services.AddHttpClient<IEmailService, EmailService>(client => client.BaseAddress = new Uri(builder.Configuration["EmailApiUrl"]!));
 
 var app = builder.Build();
 

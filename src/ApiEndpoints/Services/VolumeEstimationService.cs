@@ -61,6 +61,7 @@ namespace ApiEndpoints.Services
 
         public async Task UpdateEstimationsAsync(MonitoringData data, CancellationToken cancellationToken)
         {
+            _machineStatuses[data.Machine.Name] = MachineStatus.New;
 
             foreach (var volume in data.Volumes)
             {
@@ -104,12 +105,9 @@ namespace ApiEndpoints.Services
                                     Username = _sharedDataService.GetOrAddEmptyStringAsValueInMachineUsernameDictionary(data.Machine.Name),
                                 };
 
+                                await emailService.SendEmail(alertInfo, cancellationToken);
                                 _sharedDataService.UpdateLastEmailTimesDictionaryWithUtcNowTime(cacheKey);
                             }
-                        }
-                        else
-                        {
-                            _machineStatuses[data.Machine.Name] = MachineStatus.New;
                         }
                     }
                 }
