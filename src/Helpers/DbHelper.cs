@@ -5,7 +5,7 @@ public class DbHelper
     public static void EnsureDbInCorrectLocation()
     {
         // Get the directory where the executable is located
-        var exeDirectory = Path.GetDirectoryName(Environment.ProcessPath);
+        var exeDirectory = AppContext.BaseDirectory;
 
         // Make it the working directory
         Directory.SetCurrentDirectory(exeDirectory!);
@@ -32,7 +32,7 @@ public class DbHelper
         // the move operation itself would create it on the new location, so there is no need to create anything
         foreach (string location in locationPaths)
         {
-            if(Path.Exists(location))
+            if(Path.Exists(location) && Path.GetFullPath(location) != Path.GetFullPath("monitoring-dashboard.db"))
             {
                 if(File.Exists("monitoring-dashboard.db"))
                 {

@@ -9,6 +9,7 @@ var app = builder.Build();
 
 var outboxPath = Path.Combine(app.Environment.ContentRootPath, app.Configuration["Outbox"] ?? "outbox.jsonl");
 var emailEntriesBySerial = new ConcurrentDictionary<string, JsonObject>();
+var outboxLock = new SemaphoreSlim(1, 1);
 
 app.MapGet("/email-entries", (string serial) =>
     emailEntriesBySerial.TryGetValue(serial, out var emailEntries)
@@ -24,7 +25,15 @@ app.MapPost("/email-entries", (JsonObject emailEntries) =>
 app.MapPost("/send-email", async (JsonObject email, ILogger<Program> logger, CancellationToken cancellationToken) =>
 {
     var line = email.ToJsonString();
-    await File.AppendAllTextAsync(outboxPath, line + Environment.NewLine, cancellationToken);
+    await outboxLock.WaitAsync(cancellationToken);
+    try
+    {
+        await File.AppendAllTextAsync(outboxPath, line + Environment.NewLine, cancellationToken);
+    }
+    finally
+    {
+        outboxLock.Release();
+    }
     logger.LogInformation("Sent email: {Email}", line);
     return Results.Ok();
 });

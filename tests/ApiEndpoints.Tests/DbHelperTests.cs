@@ -1,3 +1,5 @@
+using Microsoft.AspNetCore.Mvc.Testing;
+
 namespace ApiEndpoints.Tests;
 
 public class DbHelperTests
@@ -8,14 +10,14 @@ public class DbHelperTests
         var rootDirectory = Directory.GetParent(AppContext.BaseDirectory)!.Parent!.Parent!.Parent!.Parent!.FullName;
         var legacyDirectory = Path.Combine(rootDirectory, "MonitoringDashboard");
         var legacyFile = Path.Combine(legacyDirectory, "bin", "Debug", "net7.0", "monitoring-dashboard.db");
-        var workingFile = Path.Combine(Path.GetDirectoryName(Environment.ProcessPath)!, "monitoring-dashboard.db");
+        var workingFile = Path.Combine(AppContext.BaseDirectory, "monitoring-dashboard.db");
         Directory.CreateDirectory(Path.GetDirectoryName(legacyFile)!);
         File.WriteAllText(legacyFile, "legacy");
         File.WriteAllText(workingFile, "stale");
 
         try
         {
-            using var factory = new ApiEndpointsFactory();
+            using var factory = new WebApplicationFactory<Program>();
             _ = factory.Services;
 
             Assert.False(File.Exists(legacyFile));

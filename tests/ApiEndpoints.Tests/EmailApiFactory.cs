@@ -1,10 +1,11 @@
 using Microsoft.AspNetCore.Hosting;
+using Microsoft.AspNetCore.Mvc.Testing;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace ApiEndpoints.Tests;
 
 // The program with a licence in its settings and the vendor's email API answered by a recording handler.
-public class EmailApiFactory : ApiEndpointsFactory
+public class EmailApiFactory : WebApplicationFactory<Program>
 {
     public const string SERIAL_KEY = "TEST-SERIAL";
 

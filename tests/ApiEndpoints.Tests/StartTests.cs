@@ -2,6 +2,7 @@ using System.Text.Json;
 using ApiEndpoints.Data;
 using Common.Entities;
 using Microsoft.AspNetCore.Http.Connections;
+using Microsoft.AspNetCore.Mvc.Testing;
 using Microsoft.AspNetCore.SignalR.Client;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
@@ -10,11 +11,11 @@ using Microsoft.Extensions.DependencyInjection;
 
 namespace ApiEndpoints.Tests;
 
-public class StartTests : IClassFixture<ApiEndpointsFactory>
+public class StartTests : IClassFixture<WebApplicationFactory<Program>>
 {
-    private readonly ApiEndpointsFactory _factory;
+    private readonly WebApplicationFactory<Program> _factory;
 
-    public StartTests(ApiEndpointsFactory factory)
+    public StartTests(WebApplicationFactory<Program> factory)
     {
         _factory = factory;
     }

@@ -1,10 +1,11 @@
 using ApiEndpoints.Services.Contracts;
 using Common.Entities;
+using Microsoft.AspNetCore.Mvc.Testing;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace ApiEndpoints.Tests;
 
-public class UserSettingsServiceTests : IClassFixture<ApiEndpointsFactory>, IDisposable
+public class UserSettingsServiceTests : IClassFixture<WebApplicationFactory<Program>>, IDisposable
 {
     private static readonly string _settingsFilePath = Path.Combine(
         Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
@@ -13,7 +14,7 @@ public class UserSettingsServiceTests : IClassFixture<ApiEndpointsFactory>, IDis
     private readonly byte[]? _originalSettings = File.Exists(_settingsFilePath) ? File.ReadAllBytes(_settingsFilePath) : null;
     private readonly IUserSettingsService _userSettingsService;
 
-    public UserSettingsServiceTests(ApiEndpointsFactory factory)
+    public UserSettingsServiceTests(WebApplicationFactory<Program> factory)
     {
         _userSettingsService = factory.Services.GetRequiredService<IUserSettingsService>();
     }
