@@ -4,5 +4,5 @@ namespace ApiEndpoints.Services.Contracts;
 
 public interface IStatusService
 {
-    Task SetMachineStatus(MonitoringData monitoringData, MachineThresholds task, CancellationToken cancellationToken);
+    Task SetMachineStatus(MonitoringData monitoringData, MachineThresholds machineThresholds, CancellationToken cancellationToken);
 }
