@@ -8,7 +8,7 @@ public class DbHelper
         var exeDirectory = AppContext.BaseDirectory;
 
         // Make it the working directory
-        Directory.SetCurrentDirectory(exeDirectory!);
+        Directory.SetCurrentDirectory(exeDirectory);
 
         // Get the base directory of the running application (where the executable is located)
         var baseDirectory = AppDomain.CurrentDomain.BaseDirectory;

@@ -3,7 +3,6 @@ using ApiEndpoints.Models;
 using ApiEndpoints.Services.Contracts;
 using Common.Entities;
 using Microsoft.EntityFrameworkCore;
-using static ApiEndpoints.Services.Contracts.ISharedDataService;
 using System.Collections.Concurrent;
 
 namespace ApiEndpoints.Services
