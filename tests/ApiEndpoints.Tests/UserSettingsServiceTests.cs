@@ -69,4 +69,16 @@ public class UserSettingsServiceTests : IClassFixture<WebApplicationFactory<Prog
         Assert.NotNull(await _userSettingsService.GetSettings(CancellationToken.None));
         Assert.Equal("{}", File.ReadAllText(_settingsFilePath));
     }
+
+    [Fact]
+    public async Task GetSettings_ReadsWhileSettingsAreSavedConcurrently()
+    {
+        await _userSettingsService.SaveSettings(new UserSettings(), CancellationToken.None);
+
+        await Task.WhenAll(Enumerable.Range(0, 2000).Select(i => Task.Run(() => i % 2 == 0
+            ? _userSettingsService.SaveSettings(new UserSettings(), CancellationToken.None)
+            : _userSettingsService.GetSettings(CancellationToken.None))));
+
+        Assert.Equal("{}", File.ReadAllText(_settingsFilePath));
+    }
 }

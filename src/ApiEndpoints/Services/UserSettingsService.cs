@@ -23,17 +23,24 @@ namespace ApiEndpoints.Services
                 await SaveSettings(new(), cancellationToken);
             }
 
-            using var settingsFileStream = new FileStream(_settingsFilePath, FileMode.Open);
-
-            if (settingsFileStream.Length == 0)
+            await _saveSettingsLock.WaitAsync(cancellationToken);
+            try
             {
-                var emptyUserSettings = new UserSettings();
-                await SerializeUserSettings(emptyUserSettings, settingsFileStream, cancellationToken);
-                return emptyUserSettings;
-            }
+                using var settingsFileStream = new FileStream(_settingsFilePath, FileMode.Open);
 
-            return await JsonSerializer.DeserializeAsync<UserSettings>(settingsFileStream, cancellationToken: cancellationToken)
-                ?? throw new InvalidOperationException("Can't deserialize user settings");
+                if (settingsFileStream.Length == 0)
+                {
+                    var emptyUserSettings = new UserSettings();
+                    await SerializeUserSettings(emptyUserSettings, settingsFileStream, cancellationToken);
+                    return emptyUserSettings;
+                }
+
+                return await JsonSerializer.DeserializeAsync<UserSettings>(settingsFileStream, cancellationToken: cancellationToken)
+                    ?? throw new InvalidOperationException("Can't deserialize user settings");
+            } finally
+            {
+                _saveSettingsLock.Release();
+            }
         }
 
         public async Task SaveSettings(UserSettings userSettings, CancellationToken cancellationToken)
